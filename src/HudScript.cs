@@ -170,7 +170,7 @@ public class HudScript : MonoBehaviour
         HealthController _HealthController = GameObject.FindGameObjectWithTag(Constants.TANK3D_TAG_PLAYER).GetComponent<HealthController>();
         if (_HealthController.health != 0 && _HealthController.health < _HealthController.TotalHealth)
         {
-            _HealthController.health += val;
+            _HealthController.health = Math.Min(_HealthController.health + val, _HealthController.TotalHealth);
         }
         updateHealthBar((float)(_HealthController.health) / (float)(_HealthController.TotalHealth));
     }

@@ -191,7 +191,7 @@ public class PlayerEscape : MonoBehaviour  {
 		}
 
 		if (collision.gameObject.tag.Equals("ComputerRoom")) {
-			if ((Constants.SelectedGameMode == Constants.GameMode.CCInterSectionAsylum))
+			if ((Constants.SelectedGameMode == Constants.GAME_MODE.CCInterSectionAsylum))
 			{
 				// In this mode, ComputerFirstTime limits the room to one run per instance. The
 				// stored first-time flag limits the message panel to one showing across sessions.
@@ -454,5 +454,12 @@ public class PlayerEscape : MonoBehaviour  {
 		}
 	}
 	void hideKey() {
+	}
+
+	/// <summary>
+	/// Slides the gas cylinder's message out.
+	/// </summary>
+	void HideCylinderMsg() {
+		EquipPanel.MoveToPostion (1, false, 0);
 	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// A cash bonus of the level.
+/// </summary>
+public class Bonus : MonoBehaviour {
+
+	public int value;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The player's movement control.
+/// </summary>
+public class Controller3DExample : MonoBehaviour {
+}

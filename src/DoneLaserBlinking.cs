@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// A laser fence's blinking.
+/// </summary>
+public class DoneLaserBlinking : MonoBehaviour {
+}

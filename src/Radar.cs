@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The HUD's radar.
+/// </summary>
+public class Radar : MonoBehaviour {
+}

@@ -1,0 +1,4 @@
+namespace Tank2D {
+
+	public enum MissionType { Asylum }
+}

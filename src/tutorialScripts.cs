@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// The swipe tutorial.
+/// </summary>
+public class tutorialScripts : MonoBehaviour {
+}
