@@ -13,7 +13,7 @@ public class tk2dUIProgressBar : MonoBehaviour
 		set
 		{
 			this.value = value;
-			Engine.Print("progress " + gameObject.name + " " + value.ToString(CultureInfo.InvariantCulture));
+			Engine.Print("progress " + gameObject.name + " " + value.ToString("0.###", CultureInfo.InvariantCulture));
 		}
 	}
 }
