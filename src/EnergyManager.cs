@@ -30,7 +30,7 @@ public static class EnergyManager {
 	}
 
 	/// <summary>
-	/// One energy is there unless all but one refill are still to come.
+	/// Energy is 5, less one for each 30 minutes still to wait, so one is left while at most 2 hours remain.
 	/// </summary>
 	public static bool HasEnoughEnergyToPlay() {
 		return RemainingSeconds <= (MAX_ENERGY - 1) * SECONDS_PER_ENERGY;
