@@ -24,8 +24,9 @@ namespace UnityEngine
 							exit = float.MinValue;
 						continue;
 					}
-					enter = Math.Max(enter, Math.Min((-half - o) / d, (half - o) / d));
-					exit = Math.Min(exit, Math.Max((-half - o) / d, (half - o) / d));
+					float near = (-half - o) / d, far = (half - o) / d;
+					enter = Math.Max(enter, Math.Min(near, far));
+					exit = Math.Min(exit, Math.Max(near, far));
 				}
 				if (enter >= 0 && enter <= exit && enter <= hitInfo.distance)
 					hitInfo = new RaycastHit { collider = c, distance = enter };
