@@ -54,9 +54,11 @@ public class FuelPushServiceHandler : MonoBehaviour {
 		{
 			using(AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				AndroidJavaClass jc = new AndroidJavaClass ("com.velmevo.fuelPushManager.MainActivity");
-				// Every argument after timeToNotify is a fixed constant.
-				jc.CallStatic ("appExit", timeToNotify, 172800, -100, -100, -100, -100);
+				using(AndroidJavaClass jc = new AndroidJavaClass ("com.velmevo.fuelPushManager.MainActivity"))
+				{
+					// Every argument after timeToNotify is a fixed constant.
+					jc.CallStatic ("appExit", timeToNotify, 172800, -100, -100, -100, -100);
+				}
 			}
 		}
 	}
@@ -66,8 +68,10 @@ public class FuelPushServiceHandler : MonoBehaviour {
 		{
 			using(AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity"))
 			{
-				AndroidJavaClass jc = new AndroidJavaClass ("com.velmevo.fuelPushManager.MainActivity");
-				jc.CallStatic ("StopService");
+				using(AndroidJavaClass jc = new AndroidJavaClass ("com.velmevo.fuelPushManager.MainActivity"))
+				{
+					jc.CallStatic ("StopService");
+				}
 			}
 		}
 	}

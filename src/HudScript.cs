@@ -178,7 +178,7 @@ public class HudScript : MonoBehaviour
     public void onTimePicked(int val)
     {
         TimeToComplete_Timer += val;
-        rate = 1.0f / ((float)(TimeToComplete_Timer) * 1.0f);
+        rate = i_timerBar / ((float)(TimeToComplete_Timer) * 1.0f);
     }
 
     public void onPlayerHit(float health, float MaxHealth)
@@ -213,7 +213,7 @@ public class HudScript : MonoBehaviour
             yield return new WaitForSeconds(1f);
         }
 
-        if(Constants.isGameOver)
+        if(Constants.isGameOver && !levelOver)
             gameOver();
     }
 
@@ -347,6 +347,7 @@ public class HudScript : MonoBehaviour
         playerLoose.Play();
         Invoke("ResumeBgMusic", 5);
 
+        this.GetComponent<ShowTapdaq>().onAdClose -= showGameoverAfterDelay2;
         this.GetComponent<ShowTapdaq>().onAdClose += showGameoverAfterDelay2;
         this.GetComponent<ShowTapdaq>().ShowTapDaqAd();
 

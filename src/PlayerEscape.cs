@@ -268,16 +268,19 @@ public class PlayerEscape : MonoBehaviour  {
 						PauseGame();
 					});
 					EquipedText.text = "Be careful." + "\n" + " There are CCTV cameras on the way." + "\n" + " Avoid them to face some unexpected " + "\n" + " reactions from guards.";
+					PreferenceManager.SetCCTVFirstLevel ();
 
 				}
 			} else if (Constants.FirstLaserLevel) {
-				EquipPanel.MoveToPostion(0, false, 0, delegate () {
+				if (PreferenceManager.getFirstLaserLevel () == 0) {
+					EquipPanel.MoveToPostion(0, false, 0, delegate () {
 
-					PauseGame();
-				});
-				EquipedText.text = "Be careful." + "\n" + " There are Laser Fences on the way." + "\n" + " Cross it when it gets OFF. " + "\n" + " Otherwise it will kill you.";
+						PauseGame();
+					});
+					EquipedText.text = "Be careful." + "\n" + " There are Laser Fences on the way." + "\n" + " Cross it when it gets OFF. " + "\n" + " Otherwise it will kill you.";
 				
-				PreferenceManager.SetFirstLaserLevel ();
+					PreferenceManager.SetFirstLaserLevel ();
+				}
 
 			} else if (Constants.isGasCylinderLevel) {
 				

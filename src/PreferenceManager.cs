@@ -43,7 +43,9 @@ public static class PreferenceManager {
 	public static void SetFirsTimeBomb() { PlayerPrefs.SetInt("FirstTimeBomb", 1); }
 
 	public static int getCCTVFirstLevel() { return PlayerPrefs.GetInt("CCTVFirstLevel"); }
+	public static void SetCCTVFirstLevel() { PlayerPrefs.SetInt("CCTVFirstLevel", 1); }
 
+	public static int getFirstLaserLevel() { return PlayerPrefs.GetInt("FirstLaserLevel"); }
 	public static void SetFirstLaserLevel() { PlayerPrefs.SetInt("FirstLaserLevel", 1); }
 
 	public static int getFirstTimeGas() { return PlayerPrefs.GetInt("FirstTimeGas"); }

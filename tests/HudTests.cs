@@ -61,7 +61,7 @@ public class HudTests
 	}
 
 	[Fact]
-	public void WonLevelIsNotLostWhenTheTimeRunsOut()
+	public void WonOrLostLevelIsNotLostAgainWhenTheTimeRunsOut()
 	{
 		Level.Load();
 		Level.Get<HudScript>("Hud").timeToComplete = 1;
@@ -70,6 +70,13 @@ public class HudTests
 		Engine.Advance(10);
 		Assert.Equal("00:00", Level.Text("timerText"));
 		Assert.Equal(0, Level.Count("sound playerLoose"));
+
+		Level.Load();
+		Level.Get<HudScript>("Hud").timeToComplete = 1;
+		Level.Start();
+		Level.Enter("LaserFence");
+		Engine.Advance(10);
+		Assert.Equal(1, Level.Count("sound playerLoose"));
 	}
 
 	[Fact]

@@ -95,7 +95,7 @@ public class PlayerEscapeTests
 	[Theory]
 	[InlineData("WeaponEquippedLevel", "Congratulations! You are equiped with Weapon.", "WeaponEquipped")]
 	[InlineData("isGernadeLevel", "Great! Now you are equiped with Time Bomb.", "FirstTimeBomb")]
-	[InlineData("CCTVFirstLevel", "Be careful.\n There are CCTV cameras", null)]
+	[InlineData("CCTVFirstLevel", "Be careful.\n There are CCTV cameras", "CCTVFirstLevel")]
 	[InlineData("FirstLaserLevel", "Be careful.\n There are Laser Fences", "FirstLaserLevel")]
 	[InlineData("isGasCylinderLevel", "WOW! Now you are equiped with Gas Bomb.", "FirstTimeGas")]
 	[InlineData(null, "Great! You have found the Key.", "FirstTimeKey")]
