@@ -109,7 +109,7 @@ public class PlayerEscapeTests
 		Level.Start();
 		Level.Enter("initialCheckPoint");
 		Assert.StartsWith(message, Level.Text("EquipedText"));
-		Assert.Equal(stored == null ? new string[0] : new[] { "prefs " + stored + " 1" }, Engine.log.Where(l => l.StartsWith("prefs ")));
+		Assert.Equal(new[] { "prefs " + stored + " 1" }, Engine.log.Where(l => l.StartsWith("prefs ")));
 		Assert.Equal(flag == "isGernadeLevel", Level.Active("Gernadeicon"));
 		Assert.Equal(flag == "isGasCylinderLevel", Level.Active("GasCylinderIcon"));
 		Assert.Equal(flag == null, Level.Active("keyicon"));
